@@ -52,8 +52,8 @@ namespace v232.Launcher.WPF
             if (!plan.UpToDate)
             {
                 await client.DownloadAsync(plan, new Reporter<ClientUpdater.Progress>(p =>
-                    Console.Write("\r{0}/{1} 파일  {2:N0}/{3:N0} 바이트  {4}    ",
-                                  p.DoneFiles, p.TotalFiles, p.DoneBytes, p.TotalBytes, p.CurrentFile)), cancel);
+                    Console.Write("\r{0}/{1} 파일  {2:N0}/{3:N0} 바이트  {4:N0} 바이트/초  {5}    ",
+                                  p.DoneFiles, p.TotalFiles, p.DoneBytes, p.TotalBytes, p.BytesPerSecond, p.CurrentFile)), cancel);
                 Console.WriteLine();
             }
             Console.WriteLine("클라이언트가 최신입니다.");
@@ -68,6 +68,7 @@ namespace v232.Launcher.WPF
             {
                 Console.Error.WriteLine("사용법: v232.Launcher.WPF.exe commands <등급 번호> [분류] [검색어]");
                 Console.Error.WriteLine("등급 번호: Player=0, Tester=1, GameMaster=3, Admin=4");
+                Console.Error.WriteLine("분류: " + string.Join(", ", CommandCatalog.Categories));
                 return 2;
             }
             foreach (var c in CommandCatalog.Filter(rank, args.Length > 2 ? args[2] : null, args.Length > 3 ? args[3] : null))
