@@ -39,7 +39,11 @@ namespace v232.Launcher.WPF.Services
             using (var client = new HttpClient())
             {
                 client.Timeout = TimeSpan.FromSeconds(20);
-                json = await client.GetStringAsync(_baseUrl + "/launcher/launcher.json").ConfigureAwait(false);
+                using (var response = await client.GetAsync(_baseUrl + "/launcher/launcher.json", cancel).ConfigureAwait(false))
+                {
+                    response.EnsureSuccessStatusCode();
+                    json = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+                }
             }
 
             var info = new JavaScriptSerializer().Deserialize<LauncherInfo>(json);
@@ -134,7 +138,7 @@ namespace v232.Launcher.WPF.Services
 
         private static bool MatchesHash(string path, string expected)
         {
-            if (string.IsNullOrEmpty(expected)) return true;
+            if (string.IsNullOrEmpty(expected)) return false;
             try
             {
                 using (var stream = File.OpenRead(path))
