@@ -56,9 +56,9 @@ namespace v232.Launcher.WPF.Tests
 
             var wrongHash = new LauncherUpdater.Release { Version = release.Version, Url = release.Url, Size = release.Size, Sha256 = new string('0', 64) };
             var notExe = new LauncherUpdater.Release { Version = release.Version, Url = _server.Url + "files/readme.txt", Size = 5000 };
+            var noHash = new LauncherUpdater.Release { Version = release.Version, Url = release.Url, Size = release.Size };
             Assert.False(await new LauncherUpdater(_server.Url).ApplyAsync(wrongHash, null, CancellationToken.None));
             Assert.False(await new LauncherUpdater(_server.Url).ApplyAsync(notExe, null, CancellationToken.None));
-            var noHash = new LauncherUpdater.Release { Version = release.Version, Url = release.Url, Size = release.Size };
             Assert.False(await new LauncherUpdater(_server.Url).ApplyAsync(noHash, null, CancellationToken.None));
 
             Assert.Equal(before, File.ReadAllBytes(_running));
