@@ -53,13 +53,13 @@ namespace v232.Launcher.WPF.Models
         public void Write(byte[] data)
         {
             EnsureCapacity(len + data.Length); // 容量扩展检查.
-            int shortIndex = len;
+            int index = len;
             foreach (var b in data)
             {
-                buf[shortIndex] = b;
-                shortIndex++;
+                buf[index] = b;
+                index++;
             }
-            len = shortIndex;
+            len = index;
         }
 
         private void EnsureCapacity(int required)
